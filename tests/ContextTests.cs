@@ -25,6 +25,19 @@ namespace TimeSheetReporting.Web.Model.Tests
             return effort;
         }
 
+        /// <summary>Saves efforts of 1 and 2 hours by a member on a project, both named name.</summary>
+        private static void SaveTwoEfforts(string name)
+        {
+            using (TimeSheetDatabaseEntities context = new TimeSheetDatabaseEntities())
+            {
+                Member member = Member.CreateMember(0, name);
+                Project project = Project.CreateProject(0, name);
+                Log(context, member, project, 1, 1);
+                Log(context, member, project, 2, 2);
+                context.SaveChanges();
+            }
+        }
+
         [Fact]
         public void SavedEffortsAreReadBackWithTheirMemberAndProject()
         {
@@ -80,14 +93,7 @@ namespace TimeSheetReporting.Web.Model.Tests
         public void ChangedAndDeletedEffortsAreSeenByANewContext()
         {
             string name = "Changed " + Guid.NewGuid();
-            using (TimeSheetDatabaseEntities context = new TimeSheetDatabaseEntities())
-            {
-                Member member = Member.CreateMember(0, name);
-                Project project = Project.CreateProject(0, name);
-                Log(context, member, project, 1, 1);
-                Log(context, member, project, 2, 2);
-                context.SaveChanges();
-            }
+            SaveTwoEfforts(name);
             using (TimeSheetDatabaseEntities context = new TimeSheetDatabaseEntities())
             {
                 List<Effort> efforts = context.Effort.Where(e => e.Member.Name == name).OrderBy(e => e.Date).ToList();
@@ -105,14 +111,7 @@ namespace TimeSheetReporting.Web.Model.Tests
         public void ReferencesAndCollectionsLoadFromTheDatabase()
         {
             string name = "Loaded " + Guid.NewGuid();
-            using (TimeSheetDatabaseEntities context = new TimeSheetDatabaseEntities())
-            {
-                Member member = Member.CreateMember(0, name);
-                Project project = Project.CreateProject(0, name);
-                Log(context, member, project, 1, 1);
-                Log(context, member, project, 2, 2);
-                context.SaveChanges();
-            }
+            SaveTwoEfforts(name);
             using (TimeSheetDatabaseEntities context = new TimeSheetDatabaseEntities())
             {
                 Effort effort = context.Effort.First(e => e.Project.Name == name);
