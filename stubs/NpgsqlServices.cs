@@ -115,13 +115,13 @@ namespace Stubs
             if (insert != null)
             {
                 IEnumerable<DbSetClause> clauses = insert.SetClauses.Cast<DbSetClause>();
-                sql = "INSERT INTO " + target + " (" + string.Join(", ", clauses.Select(c => Quote(((DbPropertyExpression)c.Property).Property.Name)))
+                sql = "INSERT INTO " + target + " (" + string.Join(", ", clauses.Select(c => Column(c)))
                     + ") VALUES (" + string.Join(", ", clauses.Select(c => this.Expression(c.Value))) + ")";
                 returning = insert.Returning;
             }
             else if (update != null)
             {
-                sql = "UPDATE " + target + " SET " + string.Join(", ", update.SetClauses.Cast<DbSetClause>().Select(c => Quote(((DbPropertyExpression)c.Property).Property.Name) + " = " + this.Expression(c.Value)))
+                sql = "UPDATE " + target + " SET " + string.Join(", ", update.SetClauses.Cast<DbSetClause>().Select(c => Column(c) + " = " + this.Expression(c.Value)))
                     + " WHERE " + this.Expression(update.Predicate);
                 returning = update.Returning;
             }
@@ -251,6 +251,11 @@ namespace Stubs
                     return sql + " ELSE " + this.Expression(choice.Else) + " END";
             }
             throw Unsupported(e);
+        }
+
+        private static string Column(DbSetClause clause)
+        {
+            return Quote(((DbPropertyExpression)clause.Property).Property.Name);
         }
 
         private static string Table(DbExpression scan)
